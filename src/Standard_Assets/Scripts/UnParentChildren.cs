@@ -1,0 +1,29 @@
+using System;
+using System.Collections;
+using UnityEngine;
+
+[Serializable]
+public class UnParentChildren : MonoBehaviour
+{
+    public UnParentChildren()
+    {
+    }
+
+    public virtual IEnumerator Start()
+    {
+        yield return null;
+        Component[] Childs = null;
+        Childs = GetComponentsInChildren(typeof(Transform));
+        int index = 0;
+        Component[] array = Childs;
+        while (index < array.Length)
+        {
+            array[index].transform.parent = transform.parent;
+            index++;
+        }
+    }
+
+    public virtual void Main()
+    {
+    }
+}
