@@ -1,0 +1,31 @@
+// Plain stand-in for UnityScript's and Boo's runtime helpers that the decompiled scripts call,
+// not those runtimes themselves.
+using System;
+using System.Collections;
+
+namespace UnityScript.Lang
+{
+	public static class Extensions
+	{
+		public static int get_length(Array array) => array.Length;
+	}
+
+	public static class UnityRuntimeServices
+	{
+		public static IEnumerator GetEnumerator(object obj) => ((IEnumerable)obj).GetEnumerator();
+
+		// Writes a changed element back into what is enumerated; the scripts enumerate only
+		// references (Transforms, AnimationStates), so there is nothing to write back.
+		public static void Update(IEnumerator enumerator, object newValue)
+		{
+		}
+	}
+}
+
+namespace Boo.Lang.Runtime
+{
+	public static class RuntimeServices
+	{
+		public static object Coerce(object value, Type toType) => toType.IsInstanceOfType(value) ? value : Convert.ChangeType(value, toType);
+	}
+}
