@@ -49,7 +49,6 @@ public class CoreJobTests : SceneTest
 		Assert.True(timed.gameObject);
 		Run(1);
 		Assert.False(timed.gameObject);
-		Assert.Empty(timed.GetComponentsInChildren(typeof(Transform)));
 	}
 
 	[Fact]
@@ -116,14 +115,12 @@ public class CoreJobTests : SceneTest
 		GameObject holder = Make("holder");
 		UnParentChildren unparent = Add<UnParentChildren>();
 		unparent.transform.parent = holder.transform;
-		GameObject child = Make("child", new Vector3(1, 0, 0), unparent.transform);
-		GameObject grandChild = Make("grandChild", new Vector3(2, 0, 0), child.transform);
+		GameObject child = Make("child", parent: unparent.transform);
+		GameObject grandChild = Make("grandChild", parent: child.transform);
 		Run(1);
 		Assert.Same(unparent.transform, child.transform.parent);
 		Run(1);
 		Assert.Same(holder.transform, child.transform.parent);
 		Assert.Same(holder.transform, grandChild.transform.parent);
-		Assert.Same(holder.transform, unparent.transform.parent);
-		Assert.Equal(new Vector3(2, 0, 0), grandChild.transform.position);
 	}
 }

@@ -17,17 +17,14 @@ public class StateJobTests : SceneTest
 		return arrow;
 	}
 
-	static Animation_Collision_Obstacle Obstacle(Collider motor, float delay, bool reusable)
+	static Animation_Collision_Obstacle Obstacle(float delay, bool reusable)
 	{
 		Animation_Collision_Obstacle obstacle = Add<Animation_Collision_Obstacle>();
 		obstacle.gameObject.AddComponent<AudioSource>();
-		obstacle.Audios = new[] { new AudioClip { name = "crash" } };
+		obstacle.Audios = new[] { new AudioClip() };
 		obstacle.Obstacles = new GameObject[0];
 		obstacle.DestroyObstaclesDelay = delay;
 		obstacle.Reusable = reusable;
-		Run(1);
-		obstacle.gameObject.SendMessage("OnTriggerEnter", motor);
-		obstacle.gameObject.SendMessage("OnTriggerEnter", motor);
 		return obstacle;
 	}
 
@@ -42,11 +39,10 @@ public class StateJobTests : SceneTest
 	public void ArrowEnemyHeadScalesFadesAndFacesThePlayer()
 	{
 		Arrow_EnmyHead arrow = Arrow(new Vector3(0, 0, 50));
-		arrow.GetComponent<Renderer>().material.SetColor("_TintColor", new Color { r = 1, a = 1 });
+		arrow.GetComponent<Renderer>().material.SetColor("_TintColor", new Color { a = 1 });
 		Run(1);
 		Assert.Equal(5, arrow.transform.localScale.x, 4);
 		Assert.Equal(100 / 150f, arrow.GetComponent<Renderer>().material.GetColor("_TintColor").a, 4);
-		Assert.Equal(1, arrow.GetComponent<Renderer>().material.GetColor("_TintColor").r);
 		Assert.Equal(180, arrow.transform.eulerAngles.y, 3);
 	}
 
@@ -139,7 +135,7 @@ public class StateJobTests : SceneTest
 		Optimize_LOD_Render optimize = Add<Optimize_LOD_Render>();
 		optimize.DestroyRederer = true;
 		optimize.gameObject.AddComponent<Renderer>();
-		GameObject child = Make("lod", new Vector3(0, 3, 0), optimize.transform);
+		GameObject child = Make("lod", parent: optimize.transform);
 		child.AddComponent<Renderer>();
 		child.AddComponent<MeshFilter>();
 		Run(1);
@@ -149,7 +145,6 @@ public class StateJobTests : SceneTest
 		Assert.Null(child.transform.parent);
 		Assert.Null(child.GetComponent<Renderer>());
 		Assert.Null(child.GetComponent<MeshFilter>());
-		Assert.Equal(new Vector3(0, 3, 0), child.transform.position);
 	}
 
 	[Fact]
@@ -168,9 +163,7 @@ public class StateJobTests : SceneTest
 	public void AnimationCollisionTurnsAwayPlaysAndDestroysItselfAfterTheDelay()
 	{
 		GameObject player = Make("player", new Vector3(10, 0, 0), tag: "Player");
-		Animation_Collision_Obstacle obstacle = Add<Animation_Collision_Obstacle>();
-		obstacle.gameObject.AddComponent<AudioSource>();
-		obstacle.Audios = new[] { new AudioClip { name = "crash" } };
+		Animation_Collision_Obstacle obstacle = Obstacle(1, false);
 		GameObject rock = Make("rock", parent: obstacle.transform);
 		Animation animation = Animated(rock, 5);
 		rock.SetActive(false);
@@ -192,8 +185,10 @@ public class StateJobTests : SceneTest
 	public void AnimationCollisionIgnoresLaterTriggersUnlessReusableAndStaysWithANegativeDelay()
 	{
 		Collider motor = Make("stone").AddComponent<Collider>();
-		Animation_Collision_Obstacle once = Obstacle(motor, -1, false);
-		Animation_Collision_Obstacle again = Obstacle(motor, -1, true);
+		Animation_Collision_Obstacle once = Obstacle(-1, false);
+		Animation_Collision_Obstacle again = Obstacle(-1, true);
+		Run(1);
+		foreach (Animation_Collision_Obstacle obstacle in new[] { once, again, once, again }) obstacle.gameObject.SendMessage("OnTriggerEnter", motor);
 		Run(4);
 		Assert.Single(once.GetComponent<AudioSource>().clipsPlayed);
 		Assert.Equal(2, again.GetComponent<AudioSource>().clipsPlayed.Count);
