@@ -196,20 +196,19 @@ public class StateJobTests : SceneTest
 	}
 
 	[Fact]
-	public void BonusEmitterPlacesBonusesAtItsLocatorsAndDestroyRemovesWhatHangsUnderThem()
+	public void BonusEmitterPlacesBonusesAtItsChildrenAndDestroyRemovesWhatHangsUnderThem()
 	{
 		BonusEmitter emitter = Add<BonusEmitter>();
-		Transform first = Make("first", new Vector3(1, 0, 0), emitter.transform).transform;
-		Transform second = Make("second", new Vector3(2, 0, 0), emitter.transform).transform;
-		Make("old", parent: second);
+		Transform locator = Make("locator", new Vector3(1, 0, 0), emitter.transform).transform;
+		Make("old", parent: locator);
 		emitter.Bonuses = new[] { Make("coin", new Vector3(9, 9, 9)) };
 		Run(1);
-		Transform coin = emitter.GetComponentsInChildren(typeof(Transform)).Single(t => t.gameObject.name == "coin(Clone)").transform;
-		Assert.Contains(coin.parent, new[] { emitter.transform, first });
-		Assert.Equal(coin.parent.position, coin.position);
+		Transform coin = locator.GetChild(1);
+		Assert.Equal("coin(Clone)", coin.gameObject.name);
+		Assert.Equal(locator.position, coin.position);
 		emitter.Destroy();
 		Run(1);
-		Assert.Equal(0, first.childCount + second.childCount);
+		Assert.Equal(0, locator.childCount);
 	}
 
 	[Fact]
@@ -252,26 +251,54 @@ public class StateJobTests : SceneTest
 		Assert.Equal(new Vector3(1, 2, 3), fx.position);
 	}
 
-	[Fact]
-	public void SiblTestManagerShowsEnemyAndFriendPointsAndSpeedsUpItsAnimation()
+	static MiniGame_Sibl_TestManager Manager(GameObject[] enemies)
 	{
 		MiniGame_Sibl_TestManager manager = Add<MiniGame_Sibl_TestManager>();
-		AnimationState state = Animated(Make("board", parent: manager.transform), 100).Cast<AnimationState>().Single();
-		GameObject[] enemies = { Make("enemy1"), Make("enemy2") };
-		GameObject[] friends = { Make("friend1"), Make("friend2") };
+		Animated(Make("board", parent: manager.transform), 100);
 		manager.EnemyGroup = Make("enemies").transform;
 		manager.FriendGroup = Make("friends").transform;
+		Make("friend1", parent: manager.FriendGroup).SetActive(false);
+		Make("friend2", parent: manager.FriendGroup).SetActive(false);
 		foreach (GameObject g in enemies) g.transform.parent = manager.EnemyGroup;
-		foreach (GameObject g in friends) g.transform.parent = manager.FriendGroup;
-		foreach (GameObject g in enemies.Concat(friends)) g.SetActive(false);
+		foreach (GameObject g in enemies) g.SetActive(false);
 		manager.multiply = 2;
+		return manager;
+	}
+
+	static GameObject[] Friends(MiniGame_Sibl_TestManager manager) => manager.FriendGroup.Cast<Transform>().Select(t => t.gameObject).ToArray();
+
+	static float Speed(MiniGame_Sibl_TestManager manager) => manager.GetComponentInChildren<Animation>().Cast<AnimationState>().Single().speed;
+
+	[Fact]
+	public void SiblTestManagerShowsEnemyAndFriendPointsSpeedsUpItsAnimationAndDestroysThePointShownBefore()
+	{
+		GameObject[] enemies = { Make("enemy1"), Make("enemy2") };
+		MiniGame_Sibl_TestManager manager = Manager(enemies);
 		Run(7);
 		GameObject shown = enemies.Single(g => g.activeSelf);
-		Assert.Equal(1, state.speed);
-		Run(9);
-		Assert.False(shown);
-		Assert.Equal(2, state.speed);
-		Assert.Single(friends, g => g.activeSelf);
+		Assert.Equal(1, Speed(manager));
+		Run(8);
+		Assert.Equal(2, Speed(manager));
+		Assert.Single(Friends(manager), g => g.activeSelf);
+		for (int i = 0; i < 100 && shown; i++) Run(1);
+		Assert.True(enemies.Single(g => g).activeSelf);
+	}
+
+	[Fact]
+	public void SiblTestManagerKeepsAPointPickedAgainAndPassesOverOneClickedAway()
+	{
+		GameObject enemy = Make("enemy");
+		enemy.AddComponent<MiniGame_ExplosionSibl_FX>().FX = new[] { Make("boom") };
+		MiniGame_Sibl_TestManager manager = Manager(new[] { enemy });
+		Run(15);
+		Assert.True(enemy && enemy.activeSelf);
+		enemy.SendMessage("OnMouseDown");
+		GameObject friend = Friends(manager).Single(g => g.activeSelf);
+		Object.Destroy(Friends(manager).Single(g => !g.activeSelf));
+		Run(100);
+		Assert.False(enemy);
+		Assert.Equal(2, Speed(manager));
+		Assert.True(friend && friend.activeSelf);
 	}
 
 	[Fact]
@@ -279,7 +306,10 @@ public class StateJobTests : SceneTest
 	{
 		Make("enemy", new Vector3(3, 0, 4), tag: "Enemy");
 		NavMeshAgent agent = Add<NavAgent_FollowEnemy>().gameObject.AddComponent<NavMeshAgent>();
+		System.IO.StringWriter errors = new System.IO.StringWriter();
+		System.Console.SetError(errors);
 		Run(3);
+		Assert.Equal("", errors.ToString());
 		Assert.Equal(default, agent.destination);
 		Run(1);
 		Assert.Equal(new Vector3(3, 0, 4), agent.destination);

@@ -62,40 +62,46 @@ public class MiniGame_Sibl_TestManager : MonoBehaviour
 		if (!(Timer1 >= Time.time))
 		{
 			int index = UnityEngine.Random.Range(0, Extensions.get_length(EnemyArray));
-			if ((bool)CurrentPoint)
+			if ((bool)EnemyArray[index])
 			{
-				Destroy(CurrentPoint);
-			}
-			CurrentPoint = ((Component)EnemyArray[index]).gameObject;
-			CurrentPoint.SetActive(true);
-            Animation anim = GetComponentInChildren<Animation>();
-            AnimationState state;
-            IEnumerator stateEnumerator = UnityRuntimeServices.GetEnumerator(anim);
-			while (stateEnumerator.MoveNext())
-			{
-				object current = stateEnumerator.Current;
-				state = (AnimationState)current;
-				state.speed += TempMultiply;
-				UnityRuntimeServices.Update(stateEnumerator, state);
-			}
-			TempMultiply += multiply - 1;
-			if ((bool)CurrentPoint)
-			{
-				Timer1 += UnityEngine.Random.Range(TimeEnemy.x - TempMultiply, TimeEnemy.y - TempMultiply);
+				if ((bool)CurrentPoint && CurrentPoint != ((Component)EnemyArray[index]).gameObject)
+				{
+					Destroy(CurrentPoint);
+				}
+				CurrentPoint = ((Component)EnemyArray[index]).gameObject;
+				CurrentPoint.SetActive(true);
+                Animation anim = GetComponentInChildren<Animation>();
+                AnimationState state;
+                IEnumerator stateEnumerator = UnityRuntimeServices.GetEnumerator(anim);
+				while (stateEnumerator.MoveNext())
+				{
+					object current = stateEnumerator.Current;
+					state = (AnimationState)current;
+					state.speed += TempMultiply;
+					UnityRuntimeServices.Update(stateEnumerator, state);
+				}
+				TempMultiply += multiply - 1;
+				if ((bool)CurrentPoint)
+				{
+					Timer1 += UnityEngine.Random.Range(TimeEnemy.x - TempMultiply, TimeEnemy.y - TempMultiply);
+				}
 			}
 		}
 		if (!(Timer2 >= Time.time))
 		{
 			int index = UnityEngine.Random.Range(0, Extensions.get_length(FriendArray));
-			if ((bool)CurrentPoint1)
+			if ((bool)FriendArray[index])
 			{
-				Destroy(CurrentPoint1);
-			}
-			CurrentPoint1 = ((Component)FriendArray[index]).gameObject;
-			CurrentPoint1.SetActive(true);
-			if ((bool)CurrentPoint1)
-			{
-				Timer2 += UnityEngine.Random.Range(TimeFriend.x, TimeFriend.y);
+				if ((bool)CurrentPoint1 && CurrentPoint1 != ((Component)FriendArray[index]).gameObject)
+				{
+					Destroy(CurrentPoint1);
+				}
+				CurrentPoint1 = ((Component)FriendArray[index]).gameObject;
+				CurrentPoint1.SetActive(true);
+				if ((bool)CurrentPoint1)
+				{
+					Timer2 += UnityEngine.Random.Range(TimeFriend.x, TimeFriend.y);
+				}
 			}
 		}
 	}

@@ -13,10 +13,9 @@ public class BonusEmitter : MonoBehaviour
 	{
 		int count = transform.childCount;
 		Transform[] poses = new Transform[count];
-		Component[] components = GetComponentsInChildren(typeof(Transform));
 		for (int i = 0; i < count; i++)
 		{
-			poses[i] = components[i].transform;
+			poses[i] = transform.GetChild(i);
 		}
 		Poses = poses;
 		Emmit(Poses, Bonuses);
