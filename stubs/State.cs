@@ -56,7 +56,13 @@ namespace UnityEngine
 
 	public static class Screen
 	{
-		public static int sleepTimeout = -2;
+		public static int sleepTimeout = SleepTimeout.SystemSetting;
+	}
+
+	public static class SleepTimeout
+	{
+		public const int NeverSleep = -1;
+		public const int SystemSetting = -2;
 	}
 
 	public class AudioClip : Object

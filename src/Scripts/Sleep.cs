@@ -11,15 +11,15 @@ public class Sleep : MonoBehaviour
 
     public virtual void Start()
     {
-        Screen.sleepTimeout = -1;
+        Screen.sleepTimeout = SleepTimeout.NeverSleep;
     }
 
     public virtual void OnApplicationFocus(bool focus)
     {
         if (focus)
-            Screen.sleepTimeout = -1;
+            Screen.sleepTimeout = SleepTimeout.NeverSleep;
         else
-            Screen.sleepTimeout = -2;
+            Screen.sleepTimeout = SleepTimeout.SystemSetting;
     }
 
     public virtual void Main()
