@@ -1,5 +1,5 @@
-// Plain stand-in for UnityScript's and Boo's runtime helpers that the decompiled scripts call,
-// not those runtimes themselves.
+// Plain stand-in for UnityScript's runtime helpers that the decompiled scripts call,
+// not that runtime itself.
 using System;
 using System.Collections;
 
@@ -19,13 +19,5 @@ namespace UnityScript.Lang
 		public static void Update(IEnumerator enumerator, object newValue)
 		{
 		}
-	}
-}
-
-namespace Boo.Lang.Runtime
-{
-	public static class RuntimeServices
-	{
-		public static object Coerce(object value, Type toType) => toType.IsInstanceOfType(value) ? value : Convert.ChangeType(value, toType);
 	}
 }

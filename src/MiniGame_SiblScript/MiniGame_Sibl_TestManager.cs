@@ -15,17 +15,17 @@ public class MiniGame_Sibl_TestManager : MonoBehaviour
 	private float TempMultiply;
 	private Transform[] EnemyArray;
 	private Transform[] FriendArray;
-	private float Timer1;
-	private float Timer2;
-	private GameObject CurrentPoint;
-	private GameObject CurrentPoint1;
+	private float EnemyTimer;
+	private float FriendTimer;
+	private GameObject CurrentEnemyPoint;
+	private GameObject CurrentFriendPoint;
 	public MiniGame_Sibl_TestManager()
 	{
 		TimeEnemy = new Vector2(4, 5);
 		TimeFriend = new Vector2(4, 7);
 		multiply = 1f;
-		Timer1 = 3f;
-		Timer2 = 6f;
+		EnemyTimer = 3f;
+		FriendTimer = 6f;
 	}
 
 	public virtual void  Start()
@@ -36,9 +36,7 @@ public class MiniGame_Sibl_TestManager : MonoBehaviour
         IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(EnemyGroup);
         while (enumerator.MoveNext())
         {
-            object current = enumerator.Current;
-            if (!(current is Transform)) current = Boo.Lang.Runtime.RuntimeServices.Coerce(current, typeof(Transform));
-            enemy = (Transform)current;
+            enemy = (Transform)enumerator.Current;
             EnemyArray[enemyIndex] = enemy;
             UnityRuntimeServices.Update(enumerator, enemy);
             enemyIndex++;
@@ -49,8 +47,7 @@ public class MiniGame_Sibl_TestManager : MonoBehaviour
 		IEnumerator friendEnumerator = UnityRuntimeServices.GetEnumerator(FriendGroup);
 		while (friendEnumerator.MoveNext())
 		{
-			object currentFriend = friendEnumerator.Current;
-			friend = (Transform)currentFriend;
+			friend = (Transform)friendEnumerator.Current;
 			FriendArray[friendIndex] = friend;
 			UnityRuntimeServices.Update(friendEnumerator, friend);
 			friendIndex++;
@@ -59,48 +56,47 @@ public class MiniGame_Sibl_TestManager : MonoBehaviour
 	
 	public virtual void  Update()
 	{
-		if (!(Timer1 >= Time.time))
+		if (!(EnemyTimer >= Time.time))
 		{
 			int index = UnityEngine.Random.Range(0, Extensions.get_length(EnemyArray));
-			if ((bool)EnemyArray[index])
+			if (EnemyArray[index])
 			{
-				if ((bool)CurrentPoint && CurrentPoint != ((Component)EnemyArray[index]).gameObject)
+				if (CurrentEnemyPoint && CurrentEnemyPoint != EnemyArray[index].gameObject)
 				{
-					Destroy(CurrentPoint);
+					Destroy(CurrentEnemyPoint);
 				}
-				CurrentPoint = ((Component)EnemyArray[index]).gameObject;
-				CurrentPoint.SetActive(true);
+				CurrentEnemyPoint = EnemyArray[index].gameObject;
+				CurrentEnemyPoint.SetActive(true);
                 Animation anim = GetComponentInChildren<Animation>();
                 AnimationState state;
                 IEnumerator stateEnumerator = UnityRuntimeServices.GetEnumerator(anim);
 				while (stateEnumerator.MoveNext())
 				{
-					object current = stateEnumerator.Current;
-					state = (AnimationState)current;
+					state = (AnimationState)stateEnumerator.Current;
 					state.speed += TempMultiply;
 					UnityRuntimeServices.Update(stateEnumerator, state);
 				}
 				TempMultiply += multiply - 1;
-				if ((bool)CurrentPoint)
+				if (CurrentEnemyPoint)
 				{
-					Timer1 += UnityEngine.Random.Range(TimeEnemy.x - TempMultiply, TimeEnemy.y - TempMultiply);
+					EnemyTimer += UnityEngine.Random.Range(TimeEnemy.x - TempMultiply, TimeEnemy.y - TempMultiply);
 				}
 			}
 		}
-		if (!(Timer2 >= Time.time))
+		if (!(FriendTimer >= Time.time))
 		{
 			int index = UnityEngine.Random.Range(0, Extensions.get_length(FriendArray));
-			if ((bool)FriendArray[index])
+			if (FriendArray[index])
 			{
-				if ((bool)CurrentPoint1 && CurrentPoint1 != ((Component)FriendArray[index]).gameObject)
+				if (CurrentFriendPoint && CurrentFriendPoint != FriendArray[index].gameObject)
 				{
-					Destroy(CurrentPoint1);
+					Destroy(CurrentFriendPoint);
 				}
-				CurrentPoint1 = ((Component)FriendArray[index]).gameObject;
-				CurrentPoint1.SetActive(true);
-				if ((bool)CurrentPoint1)
+				CurrentFriendPoint = FriendArray[index].gameObject;
+				CurrentFriendPoint.SetActive(true);
+				if (CurrentFriendPoint)
 				{
-					Timer2 += UnityEngine.Random.Range(TimeFriend.x, TimeFriend.y);
+					FriendTimer += UnityEngine.Random.Range(TimeFriend.x, TimeFriend.y);
 				}
 			}
 		}
