@@ -12,12 +12,11 @@ public class BonusEmitter : MonoBehaviour
 	public virtual void  Start()
 	{
 		int count = transform.childCount;
-		Transform[] poses = new Transform[count];
+		Poses = new Transform[count];
 		for (int i = 0; i < count; i++)
 		{
-			poses[i] = transform.GetChild(i);
+			Poses[i] = transform.GetChild(i);
 		}
-		Poses = poses;
 		Emmit(Poses, Bonuses);
 	}
 	
@@ -25,17 +24,17 @@ public class BonusEmitter : MonoBehaviour
 	{
 	}
 	
-	public virtual void  Emmit(Transform[] Locatrors, GameObject[] Prefabs)
+	public virtual void  Emmit(Transform[] Locators, GameObject[] Prefabs)
 	{
 		for (int i = 0; i < Extensions.get_length(Prefabs); i++)
 		{
-			int index = UnityEngine.Random.Range(0, Extensions.get_length(Locatrors));
-			Transform locator = Locatrors[index];
-			if ((bool)locator)
+			int index = UnityEngine.Random.Range(0, Extensions.get_length(Locators));
+			Transform locator = Locators[index];
+			if (locator)
 			{
 				GameObject bonus = Instantiate(Prefabs[i], locator.position, Quaternion.identity);
 				bonus.transform.parent = locator;
-				Locatrors[index] = null;
+				Locators[index] = null;
 			}
 		}
 	}
@@ -47,16 +46,14 @@ public class BonusEmitter : MonoBehaviour
 		IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(transform);
 		while (enumerator.MoveNext())
 		{
-			object current = enumerator.Current;
-			child = ((Transform)current);
+			child = (Transform)enumerator.Current;
 			if (child.childCount > 0)
 			{
 				childEnumerator = UnityRuntimeServices.GetEnumerator(child);
 				UnityRuntimeServices.Update(enumerator, child);
 				while (childEnumerator.MoveNext())
 				{
-					object inner = childEnumerator.Current;
-					grandChild = ((Transform)inner);
+					grandChild = (Transform)childEnumerator.Current;
 					Destroy(grandChild.gameObject);
 					UnityRuntimeServices.Update(childEnumerator, grandChild);
 				}

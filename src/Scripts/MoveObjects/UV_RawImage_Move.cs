@@ -9,7 +9,7 @@ public class UV_RawImage_Move : MonoBehaviour
 
     public Vector2 MinMax;
 
-    private RawImage Reectangle;
+    private RawImage Image;
 
     public UV_RawImage_Move()
     {
@@ -19,26 +19,26 @@ public class UV_RawImage_Move : MonoBehaviour
 
     public virtual void Start()
     {
-        Reectangle = GetComponent<RawImage>();
-        Rect rect = Reectangle.uvRect;
+        Image = GetComponent<RawImage>();
+        Rect rect = Image.uvRect;
         rect.x = MinMax.x;
-        Reectangle.uvRect = rect;
+        Image.uvRect = rect;
     }
 
     public virtual void Update()
     {
-        if (!(Reectangle.uvRect.x >= MinMax.y))
+        if (!(Image.uvRect.x >= MinMax.y))
         {
-            float newX = Reectangle.uvRect.x + (Speed * Time.deltaTime);
-            Rect rect = Reectangle.uvRect;
+            float newX = Image.uvRect.x + (Speed * Time.deltaTime);
+            Rect rect = Image.uvRect;
             rect.x = newX;
-            Reectangle.uvRect = rect;
+            Image.uvRect = rect;
         }
         else
         {
-            Rect rect = Reectangle.uvRect;
+            Rect rect = Image.uvRect;
             rect.x = MinMax.x;
-            Reectangle.uvRect = rect;
+            Image.uvRect = rect;
         }
     }
 
