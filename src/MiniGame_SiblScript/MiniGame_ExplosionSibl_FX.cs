@@ -10,7 +10,7 @@ public class MiniGame_ExplosionSibl_FX : MonoBehaviour
 
 	public virtual void  Start()
 	{
-		Parent = ((Component)transform.parent).transform;
+		Parent = transform.parent;
 	}
 	
 	public virtual void  OnMouseDown()

@@ -19,7 +19,7 @@ public class NavAgent_FollowEnemy : MonoBehaviour
 	
 	public virtual void  Update()
 	{
-		if (!(Time.time <= TimerStep) && (bool)Agent)
+		if (!(Time.time <= TimerStep) && Agent)
 		{
 			Agent.SetDestination(Enemy.transform.position);
 			TimerStep += 1;

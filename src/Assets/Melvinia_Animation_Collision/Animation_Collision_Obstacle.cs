@@ -52,7 +52,7 @@ public class Animation_Collision_Obstacle : MonoBehaviour
 		for (int i = 0; i < Obstacles.Length; i++)
 		{
 			Obstacles[i].SetActive(true);
-			if ((bool)Obstacles[i].GetComponent<Animation>())
+			if (Obstacles[i].GetComponent<Animation>())
 			{
 				Obstacles[i].GetComponent<Animation>().Play();
 			}

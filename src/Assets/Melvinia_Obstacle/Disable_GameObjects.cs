@@ -28,11 +28,9 @@ public class Disable_GameObjects : MonoBehaviour
         {
             if (Extensions.get_length(Objects) > 0)
             {
-                int i = 0;
-                GameObject[] objects = Objects;
-                for (int count = ((Array)objects).Length; i < count; i++)
+                for (int i = 0; i < Objects.Length; i++)
                 {
-                    objects[i].SetActive(false);
+                    Objects[i].SetActive(false);
                 }
                 Flag = false;
             }

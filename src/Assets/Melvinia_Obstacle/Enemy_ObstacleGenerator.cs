@@ -24,7 +24,7 @@ public class Enemy_ObstacleGenerator : MonoBehaviour
 	{
 		GameObject[] players = GameObject.FindGameObjectsWithTag("Player");
 		PlayerPos = players[0].transform;
-		ResetPosition = ((Transform)ObstacleObject[0].transform.parent.GetComponent<Transform>()).gameObject;
+		ResetPosition = ObstacleObject[0].transform.parent.gameObject;
 	}
 	
 	public virtual void  Update()

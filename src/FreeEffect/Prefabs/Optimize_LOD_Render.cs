@@ -22,9 +22,8 @@ public class Optimize_LOD_Render : MonoBehaviour
 		int j = 0;
         if (DestroyRederer)
         {
-            var go = gameObject;
-            Destroy(go.GetComponent<Renderer>());
-            Destroy(go.GetComponent<MeshFilter>());
+            Destroy(GetComponent<Renderer>());
+            Destroy(GetComponent<MeshFilter>());
         }
 		ListsObj = new GameObject[transform.childCount];
 		yield return null;
@@ -34,8 +33,7 @@ public class Optimize_LOD_Render : MonoBehaviour
 
             while (enumerator.MoveNext())
             {
-                var obj = enumerator.Current;
-                var child = ((Transform)obj);
+                var child = (Transform)enumerator.Current;
                 ListsObj[j] = child.gameObject;
 
                 UnityRuntimeServices.Update(enumerator, child);
@@ -50,11 +48,9 @@ public class Optimize_LOD_Render : MonoBehaviour
         }
 		if (UnparentChildren)
 		{
-			int i = 0;
-			GameObject[] objects = ListsObj;
-			for (int count = ((Array)objects).Length; i < count; i++)
+			for (int i = 0; i < ListsObj.Length; i++)
 			{
-				objects[i].transform.parent = null;
+				ListsObj[i].transform.parent = null;
 			}
 		}
 	}

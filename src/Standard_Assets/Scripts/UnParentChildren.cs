@@ -12,13 +12,11 @@ public class UnParentChildren : MonoBehaviour
     public virtual IEnumerator Start()
     {
         yield return null;
-        Component[] Childs = null;
-        Childs = GetComponentsInChildren(typeof(Transform));
+        Component[] Childs = GetComponentsInChildren(typeof(Transform));
         int index = 0;
-        Component[] array = Childs;
-        while (index < array.Length)
+        while (index < Childs.Length)
         {
-            array[index].transform.parent = transform.parent;
+            Childs[index].transform.parent = transform.parent;
             index++;
         }
     }

@@ -15,8 +15,7 @@ public class Ajir_3DFX_Activate : MonoBehaviour
             IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(AjirObj[0].transform);
             while (enumerator.MoveNext())
             {
-                var obj = enumerator.Current;
-                var child = ((Transform)obj);
+                var child = (Transform)enumerator.Current;
                 child.gameObject.SetActive(true);
                 UnityRuntimeServices.Update(enumerator, child);
             }
@@ -30,8 +29,7 @@ public class Ajir_3DFX_Activate : MonoBehaviour
             IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(AjirObj[0].transform);
             while (enumerator.MoveNext())
             {
-                var obj = enumerator.Current;
-                var child = ((Transform)obj);
+                var child = (Transform)enumerator.Current;
 				child.gameObject.SetActive(false);
                 UnityRuntimeServices.Update(enumerator, child);
             }

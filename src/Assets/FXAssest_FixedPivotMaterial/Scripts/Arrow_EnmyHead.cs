@@ -29,7 +29,7 @@ public class Arrow_EnmyHead : MonoBehaviour
 		Cam = GameObject.FindGameObjectWithTag("Player").transform;
 		transform.localScale = ScaleFactor * Vector3.one * MaxScale;
 		Mat = GetComponentInChildren<Renderer>().material;
-		if ((bool)Mat)
+		if (Mat)
 		{
 			Col = Mat.GetColor("_TintColor");
 		}
@@ -55,7 +55,7 @@ public class Arrow_EnmyHead : MonoBehaviour
 			GetComponentInChildren<Renderer>().enabled = true;
 			Switch = true;
 		}
-		if ((bool)Mat && Switch)
+		if (Mat && Switch)
 		{
 			if (!(Dist <= MinDistanceShow))
 			{

@@ -8,7 +8,7 @@ public class GroundCollision_MoveByPlayer : MonoBehaviour
 
 	public virtual void  Start()
 	{
-		if (!(bool)TargetPos)
+		if (!TargetPos)
 		{
 			GameObject[] players = GameObject.FindGameObjectsWithTag("Player");
 			TargetPos = players[0].transform;
