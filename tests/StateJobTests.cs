@@ -306,9 +306,11 @@ public class StateJobTests : SceneTest
 	{
 		Make("enemy", new Vector3(3, 0, 4), tag: "Enemy");
 		NavMeshAgent agent = Add<NavAgent_FollowEnemy>().gameObject.AddComponent<NavMeshAgent>();
+		System.IO.TextWriter standardError = System.Console.Error;
 		System.IO.StringWriter errors = new System.IO.StringWriter();
 		System.Console.SetError(errors);
 		Run(3);
+		System.Console.SetError(standardError);
 		Assert.Equal("", errors.ToString());
 		Assert.Equal(default, agent.destination);
 		Run(1);
